@@ -90,7 +90,7 @@ public class FileTransferClient(UnifiedFileTransferConfig config) : IFileTransfe
                 EnsureSftpConnected();
                 // The local file must exist; File.OpenRead throws otherwise, before any remote
                 // call.
-                await using (var fileStream = File.OpenRead(localPath))
+                using (var fileStream = File.OpenRead(localPath))
                     await _sftpClient!.UploadFileAsync(fileStream, remotePath, cancellationToken);
                 break;
             default:
@@ -112,7 +112,7 @@ public class FileTransferClient(UnifiedFileTransferConfig config) : IFileTransfe
                 EnsureSftpConnected();
                 // File.Create truncates an existing local file before the download starts, so a
                 // failed download leaves it empty or partial.
-                await using (var fileStream = File.Create(localPath))
+                using (var fileStream = File.Create(localPath))
                     await _sftpClient!.DownloadFileAsync(remotePath, fileStream, cancellationToken);
                 break;
             default:
