@@ -1,0 +1,76 @@
+// Stand-in for DevExpress WinForms, built on Windows Forms: the layout control keeps the Location
+// and Size that the designer gives each control and adds each item's caption as a Label.
+using System.ComponentModel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraLayout
+{
+    public class LayoutControl : Panel, ISupportInitialize
+    {
+        public LayoutControlGroup Root { get; set; }
+        public OptionsCustomizationForm OptionsCustomizationForm { get; } = new();
+
+        public void BeginInit() { }
+
+        /// <summary>
+        /// Puts each visible caption between the item's left edge and its control; a control whose
+        /// caption needs more room than the designer left moves right by the difference.
+        /// </summary>
+        public void EndInit()
+        {
+            foreach (var item in Root.Items.OfType<LayoutControlItem>())
+            {
+                if (!item.TextVisible || item.Control == null || string.IsNullOrEmpty(item.Text))
+                    continue;
+
+                int left = item.Location.X + 12;
+                int missing = TextRenderer.MeasureText(item.Text, Font).Width - (item.Control.Left - 4 - left);
+                if (missing > 0)
+                    item.Control.Bounds = new Rectangle(item.Control.Left + missing, item.Control.Top, item.Control.Width - missing, item.Control.Height);
+                Controls.Add(new Label
+                {
+                    Text = item.Text,
+                    Bounds = new Rectangle(left, item.Control.Top, item.Control.Left - 4 - left, item.Control.Height),
+                    TextAlign = item.AppearanceItemCaption.TextOptions.HAlignment == HorzAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft,
+                });
+            }
+        }
+    }
+
+    public class OptionsCustomizationForm
+    {
+        public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+    }
+
+    public class BaseLayoutItem : Component, ISupportInitialize
+    {
+        public string Name { get; set; }
+        public string Text { get; set; } = "";
+        public bool TextVisible { get; set; } = true;
+        public Point Location { get; set; }
+        public Size Size { get; set; }
+        public Size TextSize { get; set; }
+        public bool AllowHotTrack { get; set; }
+        public AppearanceObject AppearanceItemCaption { get; } = new();
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
+    }
+
+    public class LayoutControlItem : BaseLayoutItem
+    {
+        public Control Control { get; set; }
+    }
+
+    public class EmptySpaceItem : BaseLayoutItem
+    {
+    }
+
+    public class LayoutControlGroup : BaseLayoutItem
+    {
+        public List<BaseLayoutItem> Items { get; } = [];
+        public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+        public bool GroupBordersVisible { get; set; } = true;
+    }
+}
