@@ -13,13 +13,13 @@ public class RaporVerisi
     public long ContactID { get; set; }
     public string PhoneNo { get; set; }
     /// <summary>
-    /// The SQL yields CallType, CallDirection and FinishCode as text; a FinishCode of "Ulaşılamadı"
-    /// cannot fit this byte.
+    /// The SQL yields CallType, CallDirection and FinishCode as text; FinishCode stays text because
+    /// a disposition the SQL does not list gives "Ulaşılamadı".
     /// </summary>
     public byte CallType { get; set; }
     public byte CallDirection { get; set; }
 
-    public byte FinishCode { get; set; }
+    public string FinishCode { get; set; }
     public byte DisconnectReasonCode { get; set; }
     public string UserTCKN { get; set; }
     public DateTime CallStartDate { get; set; }
