@@ -29,8 +29,8 @@ if ! mariadb-admin ping >/dev/null 2>&1; then
 fi
 mariadb < "$KOK/002_SolteLor/db/schema.sql"
 
-# Recording server (sshd)
-if ! dinliyor 22; then
+# Recording server (sshd); another server already on port 22 makes sshd fail here.
+if ! { [ -f "$SSH_AYAR/sshd.pid" ] && kill -0 "$(cat "$SSH_AYAR/sshd.pid")" 2>/dev/null; }; then
     mkdir -p "$SFTP_KOK/data/monitor" "$SSH_AYAR" /run/sshd
     chown root:root "$SFTP_KOK"
     chmod 755 "$SFTP_KOK"
