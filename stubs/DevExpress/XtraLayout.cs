@@ -13,18 +13,19 @@ namespace DevExpress.XtraLayout
         public void BeginInit() { }
 
         /// <summary>
-        /// Puts each visible caption between the item's left edge and its control; a control whose
-        /// caption needs more room than the designer left moves right by the difference.
+        /// Puts each visible caption between the item's left edge and its control; where a caption
+        /// needs more room than the designer left, the controls of that column move right together.
         /// </summary>
         public void EndInit()
         {
-            foreach (var item in Root.Items.OfType<LayoutControlItem>())
+            var items = Root.Items.OfType<LayoutControlItem>()
+                .Where(i => i.TextVisible && i.Control != null && !string.IsNullOrEmpty(i.Text)).ToList();
+            int Missing(LayoutControlItem i) => TextRenderer.MeasureText(i.Text, Font).Width - (i.Control.Left - 16 - i.Location.X);
+            var missingByColumn = items.GroupBy(i => i.Location.X).ToDictionary(g => g.Key, g => g.Max(Missing));
+            foreach (var item in items)
             {
-                if (!item.TextVisible || item.Control == null || string.IsNullOrEmpty(item.Text))
-                    continue;
-
                 int left = item.Location.X + 12;
-                int missing = TextRenderer.MeasureText(item.Text, Font).Width - (item.Control.Left - 4 - left);
+                int missing = missingByColumn[item.Location.X];
                 if (missing > 0)
                     item.Control.Bounds = new Rectangle(item.Control.Left + missing, item.Control.Top, item.Control.Width - missing, item.Control.Height);
                 Controls.Add(new Label

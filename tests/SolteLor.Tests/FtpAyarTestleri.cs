@@ -44,15 +44,12 @@ public class FtpAyarTestleri : IDisposable
             Ortam.Alan<TimeEdit>(ayar, "timeEditSaat").Time = DateTime.Today.Add(new TimeSpan(23, 59, 0));
             Ortam.Alan<Button>(ayar, "simpleButtonKaydetKapat").PerformClick();
         });
-        Ortam.Bekle(() => Application.OpenForms.OfType<FtpAyar>().Any() ? null : "");
 
-        Ortam.Arayuzde(() =>
-        {
-            var zamanlayici = Ortam.Alan<System.Windows.Forms.Timer>(rapor, "timerOtomatikGonder");
-            Assert.True(zamanlayici.Enabled);
-            zamanlayici.Enabled = false;
-            Assert.Equal(new TimeSpan(23, 59, 0), Ortam.Alan<TimeSpan>(rapor, "_reportTime"));
-        });
+        // The main window turns its timer on once the dialog has closed.
+        var zamanlayici = Ortam.Alan<System.Windows.Forms.Timer>(rapor, "timerOtomatikGonder");
+        Ortam.Bekle(() => zamanlayici.Enabled ? "" : null);
+        Ortam.Arayuzde(() => zamanlayici.Enabled = false);
+        Assert.Equal(new TimeSpan(23, 59, 0), Ortam.Arayuzde(() => Ortam.Alan<TimeSpan>(rapor, "_reportTime")));
         // Read back from the saved file, as a restart would.
         Settings.Default.Reload();
         Assert.Equal("SFTP", Settings.Default.RemoteFtpProtocol);

@@ -32,8 +32,15 @@ static class Ortam
         {
             kontrol = new Control();
             _ = kontrol.Handle;
-            hazir.Set();
+            // Ready once the message loop runs: a call sent before that can wait for ever.
+            Application.Idle += Hazir;
             Application.Run();
+
+            void Hazir(object s, EventArgs e)
+            {
+                Application.Idle -= Hazir;
+                hazir.Set();
+            }
         });
         ipl.SetApartmentState(ApartmentState.STA);
         ipl.IsBackground = true;
@@ -66,9 +73,6 @@ static class Ortam
 
     public static T Alan<T>(object nesne, string ad) =>
         (T)nesne.GetType().GetField(ad, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(nesne);
-
-    public static void AlanYaz(object nesne, string ad, object deger) =>
-        nesne.GetType().GetField(ad, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(nesne, deger);
 
     public static T FormAc<T>(Func<T> olustur) where T : System.Windows.Forms.Form =>
         Arayuzde(() =>
