@@ -28,25 +28,31 @@ static class Ortam
     {
         using var hazir = new ManualResetEventSlim();
         Control kontrol = null;
+        Exception hata = null;
         var ipl = new Thread(() =>
         {
-            kontrol = new Control();
-            _ = kontrol.Handle;
-            // Ready once the message loop runs: a call sent before that can wait for ever.
-            Application.Idle += Hazir;
-            Application.Run();
-
-            void Hazir(object s, EventArgs e)
+            try
             {
-                Application.Idle -= Hazir;
+                kontrol = new Control();
+                _ = kontrol.Handle;
+            }
+            catch (Exception e)
+            {
+                // No display: the tests fail with this reason rather than wait for the thread.
+                hata = e;
+                return;
+            }
+            finally
+            {
                 hazir.Set();
             }
+            Application.Run();
         });
         ipl.SetApartmentState(ApartmentState.STA);
         ipl.IsBackground = true;
         ipl.Start();
         hazir.Wait();
-        arayuz = kontrol;
+        arayuz = hata == null ? kontrol : throw new InvalidOperationException("Arayüz ipliği başlamadı", hata);
     }
 
     /// <summary>
