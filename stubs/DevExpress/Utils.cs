@@ -1,7 +1,5 @@
 // Stand-in for DevExpress WinForms, built on Windows Forms: the shared enums, appearance and
 // format settings, and the popup menu that the grid's column menu derives from.
-using System.ComponentModel;
-
 namespace DevExpress.Utils
 {
     public enum DefaultBoolean { Default, True, False }

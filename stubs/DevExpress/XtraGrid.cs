@@ -67,7 +67,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     public class GridView : BaseView
     {
-        GridControl grid;
         string sortField;
         bool sortDescending;
         readonly HashSet<string> hiddenFields = [];
@@ -81,23 +80,23 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public override GridControl GridControl
         {
-            get => grid;
+            get => base.GridControl;
             set
             {
-                grid = value;
-                grid.Table.MouseDown += (s, e) => MouseDown?.Invoke(this, e);
+                base.GridControl = value;
+                value.Table.MouseDown += (s, e) => MouseDown?.Invoke(this, e);
             }
         }
 
         public GridHitInfo CalcHitInfo(Point point)
         {
-            var hit = grid.Table.HitTest(point.X, point.Y);
+            var hit = GridControl.Table.HitTest(point.X, point.Y);
             return new GridHitInfo
             {
                 View = this,
                 HitPoint = point,
                 HitTest = hit.Type == DataGridViewHitTestType.ColumnHeader ? GridHitTest.Column : GridHitTest.None,
-                Column = hit.ColumnIndex >= 0 ? grid.Table.Columns[hit.ColumnIndex] : null,
+                Column = hit.ColumnIndex >= 0 ? GridControl.Table.Columns[hit.ColumnIndex] : null,
             };
         }
 
@@ -106,9 +105,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         public override void RefreshData()
         {
-            var table = grid.Table;
+            var table = GridControl.Table;
             table.ReadOnly = OptionsBehavior.ReadOnly;
-            if (grid.DataSource is not IList list)
+            if (GridControl.DataSource is not IList list)
             {
                 table.DataSource = null;
                 return;

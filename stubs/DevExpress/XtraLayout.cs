@@ -20,18 +20,20 @@ namespace DevExpress.XtraLayout
         {
             var items = Root.Items.OfType<LayoutControlItem>()
                 .Where(i => i.TextVisible && i.Control != null && !string.IsNullOrEmpty(i.Text)).ToList();
-            int Missing(LayoutControlItem i) => TextRenderer.MeasureText(i.Text, Font).Width - (i.Control.Left - 16 - i.Location.X);
-            var missingByColumn = items.GroupBy(i => i.Location.X).ToDictionary(g => g.Key, g => g.Max(Missing));
+            // A caption starts 12 pixels into its item and ends 4 pixels before its control.
+            int Left(LayoutControlItem i) => i.Location.X + 12;
+            int Room(LayoutControlItem i) => i.Control.Left - 4 - Left(i);
+            var missingByColumn = items.GroupBy(i => i.Location.X)
+                .ToDictionary(g => g.Key, g => g.Max(i => TextRenderer.MeasureText(i.Text, Font).Width - Room(i)));
             foreach (var item in items)
             {
-                int left = item.Location.X + 12;
                 int missing = missingByColumn[item.Location.X];
                 if (missing > 0)
                     item.Control.Bounds = new Rectangle(item.Control.Left + missing, item.Control.Top, item.Control.Width - missing, item.Control.Height);
                 Controls.Add(new Label
                 {
                     Text = item.Text,
-                    Bounds = new Rectangle(left, item.Control.Top, item.Control.Left - 4 - left, item.Control.Height),
+                    Bounds = new Rectangle(Left(item), item.Control.Top, Room(item), item.Control.Height),
                     TextAlign = item.AppearanceItemCaption.TextOptions.HAlignment == HorzAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft,
                 });
             }

@@ -213,7 +213,7 @@ public class RaporTestleri : IDisposable
     public async Task GriddekiRaporuGonder_BosGridVeKokDizin()
     {
         Settings.Default.RemoteFtpRootDir = "/";
-        string gunKlasoru = KlasoruBosalt(Path.Combine(Ortam.FtpKok, Ortam.Bugun.Year.ToString()));
+        KlasoruBosalt(Path.Combine(Ortam.FtpKok, Ortam.Bugun.Year.ToString()));
         File.Delete(Path.Combine(Ortam.FtpKok, "Dialer_Data_Import.xlsx"));
         var rapor = RaporAc();
 
