@@ -16,11 +16,13 @@ public class FileTransferClient(UnifiedFileTransferConfig config) : IFileTransfe
     // Connection management
     public async Task ConnectAsync(CancellationToken cancellationToken = default)
     {
-        // Each call builds a new client and overwrites the field without disposing the previous
-        // one, so connect once per instance.
+        // Each call builds a new client; the one an earlier call made is disposed first, so a
+        // reconnect does not leave its socket open.
         switch (_config.Protocol)
         {
             case FileTransferProtocol.Ftp:
+                if (_ftpClient != null)
+                    await _ftpClient.DisposeAsync();
                 _ftpClient = new AsyncFtpClient(
                     _config.Host,
                     _config.UserName,
@@ -30,6 +32,7 @@ public class FileTransferClient(UnifiedFileTransferConfig config) : IFileTransfe
                 await _ftpClient.Connect(cancellationToken);
                 break;
             case FileTransferProtocol.Sftp:
+                _sftpClient?.Dispose();
                 _sftpClient = new SftpClient(
                     _config.Host,
                     _config.Port,
