@@ -109,6 +109,8 @@ public class RaporTestleri : IDisposable
     public void ExceleAktar_SatirBasinaKayitVeWavlar_EksikSesHatalarda()
     {
         File.Delete(Path.Combine(Ortam.SftpKok, "data/monitor", Ortam.Dun.ToString("yyyy-MM-dd"), "k4.gsm"));
+        // A recording that ffmpeg cannot read: a tag and no audio.
+        File.WriteAllText(Path.Combine(Ortam.SftpKok, "data/monitor", Ortam.Bugun.ToString("yyyy-MM-dd"), "k2.gsm"), "ID3");
         File.Delete("hatalar.txt");
         string klasor = KlasoruBosalt(KlasorServis.CalismaKlasoruOlustur());
         var rapor = RaporAc(Ortam.Dun);
@@ -119,13 +121,15 @@ public class RaporTestleri : IDisposable
         Assert.Equal("Sesleri indirirken hatalar oluştu. Hata detaylarını görmek ister misiniz?", Ortam.MesajKutusu(DialogResult.No));
         Assert.Equal("Rapor başarıyla dışa aktarıldı.", Ortam.Uyari("Başarılı"));
         Assert.Contains("k4.gsm", File.ReadAllText("hatalar.txt"));
+        Assert.Contains("ffmpeg", File.ReadAllText("hatalar.txt"));
         using var kitap = new XLWorkbook(Path.Combine(klasor, "Dialer_Data_Export.xlsx"));
         var tablo = kitap.Worksheet("OutSrc_DialerData_temp").RangeUsed().AsTable();
         Assert.DoesNotContain("AgentName", tablo.Fields.Select(f => f.Name));
         var yollar = tablo.DataRange.Rows().ToDictionary(r => r.Field("CallID").GetString().Split('-')[0], r => r.Field("CallRecordPath").GetString());
         Assert.Equal("GorusmeYok", yollar["1.4"]);
+        Assert.Equal("GorusmeYok", yollar["1.2"]);
         Assert.StartsWith("/DataTransfer/Dialer_Data/Ses/" + GunKlasoru(Ortam.Bugun) + "/1.1-", yollar["1.1"]);
-        Assert.Equal(2, Directory.GetFiles(Path.Combine(klasor, "Ses", Ortam.Bugun.ToString("yyyy"), Ortam.Bugun.ToString("MM"), Ortam.Bugun.ToString("dd")), "*.wav").Length);
+        Assert.Single(Directory.GetFiles(Path.Combine(klasor, "Ses", Ortam.Bugun.ToString("yyyy"), Ortam.Bugun.ToString("MM"), Ortam.Bugun.ToString("dd")), "*.wav"));
     }
 
     [Fact]
@@ -195,10 +199,11 @@ public class RaporTestleri : IDisposable
     {
         Ortam.AyarlariHazirla("SFTP");
         string hedef = KlasoruBosalt(Path.Combine(Ortam.SftpKok, "DataTransfer"));
+        File.Delete("hatalar.txt");
         var rapor = RaporAc();
         Ortam.Tikla(rapor, "simpleButtonRaporOlustur");
 
-        // The second send finds the folders already there.
+        // The second send finds the folders, and the WAVs in the working folder, already there.
         for (int i = 0; i < 2; i++)
         {
             await Ortam.Arayuzde(() => rapor.GriddekiRaporuFtpyeGonderAsync());
@@ -207,6 +212,7 @@ public class RaporTestleri : IDisposable
 
         Assert.True(File.Exists(Path.Combine(hedef, "Dialer_Data/Dialer_Data_Import.xlsx")));
         Assert.Equal(2, Directory.GetFiles(Path.Combine(hedef, "Dialer_Data/Ses", GunKlasoru(Ortam.Bugun)), "*.wav").Length);
+        Assert.False(File.Exists("hatalar.txt"));
     }
 
     [Fact]

@@ -258,7 +258,7 @@ namespace SolteLor.Form
             try
             {
                 Log.Information("FTP ayarları formu açılıyor");
-                var formFtpAyar = new FtpAyar();
+                using var formFtpAyar = new FtpAyar();
                 formFtpAyar.ShowDialog();
                 // The settings are read again after the dialog closes, so changes to the enable
                 // flag or report time apply without a restart.
@@ -441,8 +441,9 @@ namespace SolteLor.Form
                 }
                 catch (Exception ex)
                 {
-                    // A record that fails here keeps no TargetRecordPath. Its download step below
-                    // then fails too and is counted there.
+                    // A record that fails here keeps no TargetRecordPath, not even the one the
+                    // report gave it. Its download step below then fails too and is counted there.
+                    item.TargetRecordPath = null;
                     indirmeHatalari.Add($"Ön hazırlık hatası: {ex.Message}");
                 }
             }
@@ -463,7 +464,7 @@ namespace SolteLor.Form
                     try
                     {
                         string sourceExt = Path.GetExtension(item.CallRecordPath);
-                        string targetRecordFileName = item.TargetRecordPath + sourceExt;
+                        string targetRecordFileName = (item.TargetRecordPath ?? throw new InvalidOperationException("Ön hazırlık yapılamadı.")) + sourceExt;
                         string filePathName = Path.Combine(filePath, targetRecordFileName);
 
                         var directory = Path.GetDirectoryName(filePathName)!;
@@ -599,14 +600,19 @@ namespace SolteLor.Form
             p.StartInfo.WorkingDirectory = Application.StartupPath;
             p.StartInfo.FileName = "ffmpeg.exe";
             // ArgumentList quotes each item separately, so paths with spaces need no manual
-            // quoting. The output is stereo 16-bit PCM WAV, and -n stops ffmpeg from overwriting
-            // an existing output file.
-            foreach (var arguman in new[] { "-i", infile, "-f", "wav", "-ac", "2", "-acodec", "pcm_s16le", "-n", outfile })
+            // quoting. The output is stereo 16-bit PCM WAV, and -y lets an export run again
+            // convert over the WAV that an earlier run left.
+            foreach (var arguman in new[] { "-i", infile, "-f", "wav", "-ac", "2", "-acodec", "pcm_s16le", "-y", outfile })
                 p.StartInfo.ArgumentList.Add(arguman);
             p.StartInfo.WindowStyle = System.Diagnostics.Debugger.IsAttached ? ProcessWindowStyle.Normal : ProcessWindowStyle.Hidden;
             p.Start();
 
             await p.WaitForExitAsync();
+
+            // A failed conversion fails the record, so its source is kept and it is counted as an
+            // error.
+            if (p.ExitCode != 0)
+                throw new InvalidOperationException($"ffmpeg {p.ExitCode} koduyla çıktı: {Path.GetFileName(infile)}");
         }
 
         #region [ FTP ]
