@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts, on 127.0.0.1, the real servers that SolteLor talks to, from Debian's packages; safe to
 # run again (a server that already answers is left alone). Run as root.
-#  - MariaDB on 3306 with 002_SolteLor/db/schema.sql loaded (the PBX's databases).
+#  - MariaDB on 3306 with SolteLor/db/schema.sql loaded (the PBX's databases).
 #  - The recording server: OpenSSH sshd on 127.0.0.1:22, SFTP only, user root with the password
 #    the code names, in a private mount namespace over a copy of /etc/shadow (the machine's own
 #    accounts stay as they are). Recordings go under $SFTP_KOK/data/monitor/. The same sshd is the
@@ -27,7 +27,7 @@ bekle() {
 if ! mariadb-admin ping >/dev/null 2>&1; then
     service mariadb start >/dev/null
 fi
-mariadb < "$KOK/002_SolteLor/db/schema.sql"
+mariadb < "$KOK/SolteLor/db/schema.sql"
 
 # Recording server (sshd); another server already on port 22 makes sshd fail here.
 if ! { [ -f "$SSH_AYAR/sshd.pid" ] && kill -0 "$(cat "$SSH_AYAR/sshd.pid")" 2>/dev/null; }; then
