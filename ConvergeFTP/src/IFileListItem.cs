@@ -6,27 +6,27 @@ namespace ConvergeFTP;
 public interface IFileListItem
 {
     /// <summary>
-    /// 獲取ファイルまたは文件夾名稱
+    /// 取得檔案或資料夾名稱
     /// </summary>
     string Name { get; }
 
     /// <summary>
-    /// 獲取ファイルまたは文件夾の完全パス(絶対パス)
+    /// 取得檔案或資料夾的完整路徑(絕對路徑)
     /// </summary>
     string FullName { get; }
 
     /// <summary>
-    /// 判斷是否為文件夾
+    /// 判斷是否為資料夾
     /// </summary>
     bool IsDirectory { get; }
 
     /// <summary>
-    /// 獲取ファイルサイズ
+    /// 取得檔案大小
     /// </summary>
     long Length { get; }
 
     /// <summary>
-    /// 獲取最後修改日時
+    /// 取得最後修改時間
     /// </summary>
     DateTime? LastWriteTime { get; }
 }
