@@ -337,11 +337,11 @@ namespace SolteLor.Form
 
                 // An empty day counts as success without calling FtpyeGonderAsync. That call
                 // returns false for empty data, which would retry every five minutes all day.
-                bool sonuc2 = sonuc.Veri.Count == 0 || await FtpyeGonderAsync(sonuc.Veri);
+                bool gonderimBasarili = sonuc.Veri.Count == 0 || await FtpyeGonderAsync(sonuc.Veri);
 
-                Log.Information("Otomatik rapor gönderimi tamamlandı - Başarılı: {Basarili}", sonuc2);
+                Log.Information("Otomatik rapor gönderimi tamamlandı - Başarılı: {Basarili}", gonderimBasarili);
 
-                return sonuc2;
+                return gonderimBasarili;
             }
             catch (Exception ex)
             {
